@@ -420,4 +420,63 @@ namespace GeneXus.Programs {
       private static CursorDef[] def;
    }
 
+   /// <summary>
+   /// Helper for the Default store; cursor 0 inserts one PCPolizaND row and returns its key.
+   /// </summary>
+   public class prcagregarpolizasnd__default : DataStoreHelperBase, IDataStoreHelper
+   {
+      public ICursor[] getCursors( )
+      {
+         cursorDefinitions();
+         return new Cursor[] {
+          new Cursor(def[0])
+          };
+      }
+
+      private void cursorDefinitions( )
+      {
+         if ( def == null )
+         {
+            def = new CursorDef[] {
+                new CursorDef("P001X2", "INSERT INTO PCPolizaND(NDSesion, NDPlanPagoId, NDPlanPagoDocumentadoFolio, NDContratanteNombreCompleto, NDPlanPagoMonto, NDConsultaFechaHora, NDCorredorId, NDPlanPagoCantidadCuotas, NDPlanPagoFecha, NDPlanPagoDiaVencimientoMes, NDPlanPagoPrimerVencimiento, NDFormaPagoPlanCodigo, NDFormaPagoPlanDescripcion, NDPlanPagoTasaInteres, NDPlanPagoInteresTotal, NDPlanPagoMontoFinal, NDMonedaPlanPagoCodigo, NDMonedaPlanPagoDescripcion, NDPlanPagoDocumentado, NDPlanPagoFolio, NDPlanPagoVigenciaDesde, NDPlanPagoVigenciaHasta, NDContratanteCodIdentificador, NDPolizaNumero, NDPolizaEndosoNumeros, NDPlanPagoMontoCLP, NDPlanPagoFechaEmision, NDDeudorId, NDPreguntaFacturarA, NDPolizaParticipacion, NDPolizaParticipacionDes, NDPolizaReaseguroFacultativo) VALUES($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15, $16, $17, $18, $19, $20, $21, $22, $23, $24, $25, $26, $27, $28, $29, $30, $31, $32) RETURNING PCPolizaNDId")
+            };
+         }
+      }
+
+      public void getResults( int cursor ,
+                              IFieldGetter rslt ,
+                              Object[] buf )
+      {
+         switch ( cursor )
+         {
+               case 0 :
+                  ((long[]) buf[0])[0] = rslt.getLong(1) ;
+                  return;
+         }
+      }
+
+      // The parameters come in pairs, a null flag and then the value, one pair a column.
+      public void setParameters( int cursor ,
+                                 IFieldSetter stmt ,
+                                 Object[] parms )
+      {
+         switch ( cursor )
+         {
+               case 0 :
+                  for ( int i = 0 ; i < parms.Length / 2 ; i++ )
+                  {
+                     stmt.SetParameter(i + 1, (bool)parms[2 * i] ? null : parms[2 * i + 1]);
+                  }
+                  return;
+         }
+      }
+
+      public String getDataStoreName( )
+      {
+         return "Default";
+      }
+
+      private static CursorDef[] def;
+   }
+
 }
