@@ -86,10 +86,10 @@ namespace GeneXus.Programs {
       private void executePrivate( )
       {
          // Collection items are indexed from 1, so the loop runs from 1 through Count inclusive.
-         AV16GXV1 = 1;
-         while ( AV16GXV1 <= AV12SDTPlanPagoCorredor.Count )
+         AV16ItemIndex = 1;
+         while ( AV16ItemIndex <= AV12SDTPlanPagoCorredor.Count )
          {
-            AV13itemSDTPlanPagoCorredor = ((SdtSdtPlanPagoCorredor_SdtPlanPagoCorredorItem)AV12SDTPlanPagoCorredor.Item(AV16GXV1));
+            AV13itemSDTPlanPagoCorredor = ((SdtSdtPlanPagoCorredor_SdtPlanPagoCorredorItem)AV12SDTPlanPagoCorredor.Item(AV16ItemIndex));
             // Every row gets the id of the session current at run time, read from the session
             // taken in initialize.
             A63NDSesion = AV11WebSession.Id;
@@ -184,7 +184,7 @@ namespace GeneXus.Programs {
                context.Gx_err = 0;
                Gx_emsg = "";
             }
-            AV16GXV1 = (int)(AV16GXV1+1);
+            AV16ItemIndex = (int)(AV16ItemIndex+1);
          }
          // The commit comes only after the loop, so all rows are committed together and none are
          // committed if an exception escapes before this point. An empty collection skips the loop
@@ -260,7 +260,7 @@ namespace GeneXus.Programs {
       private short A80NDPlanPagoCantidadCuotas ;
       private short A82NDPlanPagoDiaVencimientoMes ;
       private short A67NDPolizaEndosoNumeros ;
-      private int AV16GXV1 ;
+      private int AV16ItemIndex ;
       private int GX_INS8 ;
       private long AV10CorredorId ;
       private long A64NDPlanPagoId ;
