@@ -89,7 +89,7 @@ namespace GeneXus.Programs {
          AV16ItemIndex = 1;
          while ( AV16ItemIndex <= AV12SDTPlanPagoCorredor.Count )
          {
-            AV13itemSDTPlanPagoCorredor = ((SdtSdtPlanPagoCorredor_SdtPlanPagoCorredorItem)AV12SDTPlanPagoCorredor.Item(AV16ItemIndex));
+            AV13itemSDTPlanPagoCorredor = AV12SDTPlanPagoCorredor.Item(AV16ItemIndex);
             // Every row gets the id of the session current at run time, read from the session
             // taken in initialize.
             A63NDSesion = AV11WebSession.Id;
@@ -177,14 +177,14 @@ namespace GeneXus.Programs {
             if ( (pr_default.getStatus(0) == 1) )
             {
                context.Gx_err = 1;
-               Gx_emsg = (String)(context.GetMessage( "GXM_noupdate", ""));
+               Gx_emsg = context.GetMessage( "GXM_noupdate", "");
             }
             else
             {
                context.Gx_err = 0;
                Gx_emsg = "";
             }
-            AV16ItemIndex = (int)(AV16ItemIndex+1);
+            AV16ItemIndex = AV16ItemIndex+1;
          }
          // The commit comes only after the loop, so all rows are committed together and none are
          // committed if an exception escapes before this point. An empty collection skips the loop
@@ -232,7 +232,7 @@ namespace GeneXus.Programs {
          A129NDPlanPagoFechaEmision = DateTime.MinValue;
          A153NDPolizaParticipacion = "";
          A154NDPolizaParticipacionDes = "";
-         A72NDConsultaFechaHora = (DateTime)(DateTime.MinValue);
+         A72NDConsultaFechaHora = DateTime.MinValue;
          // Single slot that receives the generated key from the insert cursor.
          P001X2_A62PCPolizaNDId = new long[1] ;
          Gx_emsg = "";
@@ -261,7 +261,6 @@ namespace GeneXus.Programs {
       private short A82NDPlanPagoDiaVencimientoMes ;
       private short A67NDPolizaEndosoNumeros ;
       private int AV16ItemIndex ;
-      private int GX_INS8 ;
       private long AV10CorredorId ;
       private long A64NDPlanPagoId ;
       private long A73NDCorredorId ;
